@@ -11,8 +11,6 @@ using System.IO;
 using WinExcelIEview.PublicMethod;
 using WinExcelIEview.Model;
 using System.Linq;
-using FarPoint.Win.Spread.Design;
-using WinExcelIEview.MessageHandler;
 using Microsoft.Win32;
 
 namespace WinExcelIEview
@@ -334,8 +332,8 @@ namespace WinExcelIEview
                                         //其实还未修改这个config文件，作用就是判断那个application也存在，
                                         if (DownLoadExcel(txtPath, StaticInfos.sourceRootPath, StaticInfos.sourceRootPath + serconfig.Version + ".zip"))
                                         {
-                                            ExcelMakeTool.ZipClass zip = new ExcelMakeTool.ZipClass();
-                                            bool result = zip.UnZipByC_W(StaticInfos.sourceRootPath + serconfig.Version + ".zip", StaticInfos.sourceRootPath, false);
+                                            Web.common.CompressHelper.DepressZipFile(StaticInfos.sourceRootPath + serconfig.Version + ".zip", StaticInfos.sourceRootPath);
+                                            bool result = true;
                                             if (result)
                                             {
                                                 if (File.Exists(StaticInfos.sourceRootPath + "\\" + "fengmian.jpg"))

@@ -1,5 +1,6 @@
 namespace WinExcelIEview.ExcelWebService {
     using System.Xml.Serialization;
+    using WinExcelIEview.Model;
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1067.0")]
