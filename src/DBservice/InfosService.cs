@@ -116,6 +116,10 @@ namespace WinExcelIEview.DBservice
                         hashTable[c.ParentId] = itemCount;
                     }
                 }
+                else if (hashTable[c.CategoryId] != null)//一级目录加上二级目录的数量
+                {
+                    c.ItemCount += Convert.ToInt32(hashTable[c.CategoryId]);
+                }
                 list.Add(c);
             }
             return list;

@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -15,12 +14,14 @@ namespace WinExcelIEview.Tests
     {
         private const string RunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
 
+        /// <summary>
+        /// Mono reads appSettings once a process and keeps them, so the first-run state is reset
+        /// in the file, for this run and the next.
+        /// </summary>
         private static void ForgetFirstRun()
         {
-            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            config.AppSettings.Settings.Remove("IsFirstRun");
-            config.Save();
-            ConfigurationManager.RefreshSection("appSettings");
+            string config = Application.ExecutablePath + ".config";
+            File.WriteAllText(config, File.ReadAllText(config).Replace("<add key=\"IsFirstRun\" value=\"true\" />", ""));
         }
 
         private static string RunEntry()
@@ -55,7 +56,6 @@ namespace WinExcelIEview.Tests
 
                 File.WriteAllText(commpanyXml, shipped.Replace("<isStartSelf>0<", "<isStartSelf>1<")
                     .Replace("<lastFormWidth>1024<", "<lastFormWidth>wide<").Replace("<lastFormHeight>640<", "<lastFormHeight><"));
-                ForgetFirstRun();
                 string temp = Path.Combine(dir, "tempupdate");
                 Directory.CreateDirectory(temp);
                 File.WriteAllText(Path.Combine(temp, "config.xml"), "<config><version>2</version><webRootPath>x</webRootPath></config>");
@@ -89,6 +89,7 @@ namespace WinExcelIEview.Tests
             finally
             {
                 File.WriteAllText(commpanyXml, shipped);
+                ForgetFirstRun();
             }
         }
     }
