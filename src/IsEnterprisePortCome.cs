@@ -48,9 +48,9 @@ namespace WinExcelIEview
 
                 //"-proxy"的安装包
                 int indexPortCome = strAgrs.IndexOf("-proxy");
-                // Only a match after the first character counts. The address is always taken from
-                // the last argument, wherever "-proxy" appears.
-                if (indexPortCome > 0)
+                // A match anywhere counts, the first argument included. The address is always taken
+                // from the last argument, wherever "-proxy" appears.
+                if (indexPortCome >= 0)
                 {
                     strProxyAddress = args[args.Length - 1];
                 }

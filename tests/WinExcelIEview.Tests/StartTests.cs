@@ -7,22 +7,27 @@ using Microsoft.Win32;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: AssemblyFixture(typeof(WinExcelIEview.Tests.FirstRunReset))]
 
 namespace WinExcelIEview.Tests
 {
-    public class StartTests
+    /// <summary>
+    /// Mono reads appSettings once a process and keeps them, so every FormStart of a test run
+    /// takes the first-run branch only when IsFirstRun is not in the file at the start: it is
+    /// taken out again after the run.
+    /// </summary>
+    public sealed class FirstRunReset : IDisposable
     {
-        private const string RunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
-
-        /// <summary>
-        /// Mono reads appSettings once a process and keeps them, so the first-run state is reset
-        /// in the file, for this run and the next.
-        /// </summary>
-        private static void ForgetFirstRun()
+        public void Dispose()
         {
             string config = Application.ExecutablePath + ".config";
             File.WriteAllText(config, File.ReadAllText(config).Replace("<add key=\"IsFirstRun\" value=\"true\" />", ""));
         }
+    }
+
+    public class StartTests
+    {
+        private const string RunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
 
         private static string RunEntry()
         {
@@ -40,7 +45,6 @@ namespace WinExcelIEview.Tests
             string shipped = File.ReadAllText(commpanyXml);
             try
             {
-                ForgetFirstRun();
                 PublicMethod.c__function.SetAppRun(true);
                 using (new FormStart())
                 {
@@ -89,7 +93,6 @@ namespace WinExcelIEview.Tests
             finally
             {
                 File.WriteAllText(commpanyXml, shipped);
-                ForgetFirstRun();
             }
         }
     }
