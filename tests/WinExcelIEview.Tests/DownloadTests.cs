@@ -80,7 +80,7 @@ namespace WinExcelIEview.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), "WinExcelIEview-" + Guid.NewGuid().ToString("N"), "source");
             string file = Path.Combine(folder, "book.xls");
-            using (FormStart start = new FormStart())
+            using (FormStart start = StartTests.NewFormStart())
             {
                 using (Server server = new Server())
                 {
@@ -101,7 +101,7 @@ namespace WinExcelIEview.Tests
         public void DownloadGoesThroughCommpanyProxyOrEnterpriseProxy()
         {
             string folder = Path.Combine(Path.GetTempPath(), "WinExcelIEview-" + Guid.NewGuid().ToString("N"));
-            using (FormStart start = new FormStart())
+            using (FormStart start = StartTests.NewFormStart())
             using (Server proxy = new Server())
             {
                 try

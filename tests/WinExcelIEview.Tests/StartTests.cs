@@ -1,33 +1,60 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
-[assembly: AssemblyFixture(typeof(WinExcelIEview.Tests.FirstRunReset))]
 
 namespace WinExcelIEview.Tests
 {
-    /// <summary>
-    /// Mono reads appSettings once a process and keeps them, so every FormStart of a test run
-    /// takes the first-run branch only when IsFirstRun is not in the file at the start: it is
-    /// taken out again after the run.
-    /// </summary>
-    public sealed class FirstRunReset : IDisposable
-    {
-        public void Dispose()
-        {
-            string config = Application.ExecutablePath + ".config";
-            File.WriteAllText(config, File.ReadAllText(config).Replace("<add key=\"IsFirstRun\" value=\"true\" />", ""));
-        }
-    }
-
     public class StartTests
     {
         private const string RunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
+
+        /// <summary>
+        /// Runs what the background step posts back on the test's thread when the test pumps, as
+        /// Application.Run does. (Mono's WinForms context posts to the first thread that used it,
+        /// which may be another test's.)
+        /// </summary>
+        private sealed class PumpedContext : SynchronizationContext
+        {
+            private readonly ConcurrentQueue<Action> posted = new ConcurrentQueue<Action>();
+
+            public override void Post(SendOrPostCallback callback, object state)
+            {
+                posted.Enqueue(() => callback(state));
+            }
+
+            public void Pump()
+            {
+                Application.DoEvents();
+                Action action;
+                while (posted.TryDequeue(out action))
+                {
+                    action();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Starts FormStart, which takes its first run: IsFirstRun is written to the config file.
+        /// Mono keeps appSettings as they were first read (System.Web reads them once more), so the
+        /// entry is taken out again at once: every FormStart of a test run takes the first run.
+        /// </summary>
+        internal static FormStart NewFormStart()
+        {
+            FormStart start = new FormStart();
+            string config = Application.ExecutablePath + ".config";
+            string text = File.ReadAllText(config);
+            Assert.Contains("<add key=\"IsFirstRun\" value=\"true\" />", text);
+            File.WriteAllText(config, text.Replace("<add key=\"IsFirstRun\" value=\"true\" />", ""));
+            return start;
+        }
 
         private static string RunEntry()
         {
@@ -46,7 +73,7 @@ namespace WinExcelIEview.Tests
             try
             {
                 PublicMethod.c__function.SetAppRun(true);
-                using (new FormStart())
+                using (NewFormStart())
                 {
                     Assert.Equal("0", StaticInfos.commpanyInfo.IsCommpany);
                     Assert.Equal("127.0.0.1:3128", StaticInfos.commpanyInfo.EntPortAddress);
@@ -55,7 +82,6 @@ namespace WinExcelIEview.Tests
                     Assert.Equal(1024, FormV2.LastFormWidth);
                     Assert.Equal(640, FormV2.LastFormHeight);
                 }
-                Assert.Contains("key=\"IsFirstRun\" value=\"true\"", File.ReadAllText(Application.ExecutablePath + ".config"));
                 Assert.Null(RunEntry());
 
                 File.WriteAllText(commpanyXml, shipped.Replace("<isStartSelf>0<", "<isStartSelf>1<")
@@ -68,17 +94,19 @@ namespace WinExcelIEview.Tests
                     Directory.Delete(Path.Combine(dir, "source"), true);
                 }
 
-                FormStart start = new FormStart();
+                FormStart start = NewFormStart();
                 Assert.Equal("\"" + Application.ExecutablePath + "\" -silence", RunEntry());
                 Assert.Equal(1280, FormV2.LastFormWidth);
                 Assert.Equal(720, FormV2.LastFormHeight);
 
+                PumpedContext context = new PumpedContext();
+                SynchronizationContext.SetSynchronizationContext(context);
                 start.Show();
                 Stopwatch watch = Stopwatch.StartNew();
                 FormV2 main = null;
                 while (main == null && watch.ElapsedMilliseconds < 10000)
                 {
-                    Application.DoEvents();
+                    context.Pump();
                     main = Application.OpenForms.OfType<FormV2>().FirstOrDefault();
                 }
                 Assert.NotNull(main);
