@@ -76,6 +76,8 @@ namespace Web.common
                 {
                     throw new Exception("非Zip压缩文件");
                 }
+                //检查时已读过stream，回到开头再解压
+                stream.Position = 0;
 
                 //指定目录不存在则创建目录
                 if (!Directory.Exists(extractPath))
