@@ -66,7 +66,10 @@ namespace WinExcelIEview.Tests
             }
         }
 
-        private static int DeadPort()
+        /// <summary>
+        /// A free port on 127.0.0.1, where nothing listens.
+        /// </summary>
+        internal static int DeadPort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();

@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using System.Web.Services.Protocols;
 using System.Windows.Forms;
@@ -22,11 +20,7 @@ namespace WinExcelIEview.Tests
 
         public WebServiceStandIn()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(Application.StartupPath, "ExcelWebServiceStub.exe") + "\" " + port);
+            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(Application.StartupPath, "ExcelWebServiceStub.exe") + "\" " + DownloadTests.DeadPort());
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
             process = Process.Start(info);
@@ -78,9 +72,10 @@ namespace WinExcelIEview.Tests
             client.GetItemPwdAsync("1001", "11", "state");
 
             Assert.Same(done.Task, await Task.WhenAny(done.Task, Task.Delay(10000)));
-            Assert.Null(done.Task.Result.Error);
-            Assert.Equal("state", done.Task.Result.UserState);
-            Assert.Equal("pw11", done.Task.Result.Result);
+            GetItemPwdCompletedEventArgs completed = await done.Task;
+            Assert.Null(completed.Error);
+            Assert.Equal("state", completed.UserState);
+            Assert.Equal("pw11", completed.Result);
         }
 
         [Fact]
