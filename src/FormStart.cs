@@ -264,6 +264,11 @@ namespace WinExcelIEview
 
         private void m_BackgroundWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            //更新出错时提示，仍打开主窗口
+            if (e.Error != null)
+            {
+                MessageBox.Show("更新失败：" + e.Error.Message);
+            }
             //重建一下 重启软件更新完成的第一次
             RebuildCommpanyXml();
             LoadComplent();
@@ -308,7 +313,7 @@ namespace WinExcelIEview
                             XmlDocument xmldoc = new XmlDocument();
                             xmldoc.Load(txt_Oldpath);
                             XmlNode node_previous = xmldoc.SelectSingleNode("localCfg/version/client/previous");
-                            if (!string.IsNullOrEmpty(node_previous.InnerText))
+                            if (node_previous != null && !string.IsNullOrEmpty(node_previous.InnerText))
                             {
                                 string localpath = rootpath + "\\Client\\" + node_previous.InnerText;
 
@@ -424,25 +429,27 @@ namespace WinExcelIEview
                     {
                         Directory.CreateDirectory(savepath);
                     }
-                    WebClient wc = new WebClient();
+                    using (WebClient wc = new WebClient())
+                    {
 
-                    //偷偷更新的启动，要额外走代理下载
-                    if (IsEnterprisePortCome.isEntPortCome == "1")
-                    {
-                        WebProxy wp = new WebProxy(IsEnterprisePortCome.EntPortAddress, true);
-                        wc.Proxy = wp;
-                        wc.Headers.Add("User-Agent: Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.1; Trident/4.0; .NET4.0E; .NET4.0C; InfoPath.2; .NET CLR 2.0.50727; .NET CLR 3.0.04506.648; .NET CLR 3.5.21022; .NET CLR 3.0.4506.2152; .NET CLR 3.5.30729; SE 2.X MetaSr 1.0 IE Viewer) IE Viewer");
-                    } 
-                    //有额外已配代理服务器走代理下载
-                    else if (StaticInfos.commpanyInfo.IsCommpany == "1")
-                    {
-                        WebProxy wp = new WebProxy(StaticInfos.commpanyInfo.EntPortAddress, true);
-                        wc.Proxy = wp;
-                        wc.Headers.Add("User-Agent: Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.1; Trident/4.0; .NET4.0E; .NET4.0C; InfoPath.2; .NET CLR 2.0.50727; .NET CLR 3.0.04506.648; .NET CLR 3.5.21022; .NET CLR 3.0.4506.2152; .NET CLR 3.5.30729; SE 2.X MetaSr 1.0 IE Viewer) IE Viewer");
+                        //偷偷更新的启动，要额外走代理下载
+                        if (IsEnterprisePortCome.isEntPortCome == "1")
+                        {
+                            WebProxy wp = new WebProxy(IsEnterprisePortCome.EntPortAddress, true);
+                            wc.Proxy = wp;
+                            wc.Headers.Add("User-Agent: Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.1; Trident/4.0; .NET4.0E; .NET4.0C; InfoPath.2; .NET CLR 2.0.50727; .NET CLR 3.0.04506.648; .NET CLR 3.5.21022; .NET CLR 3.0.4506.2152; .NET CLR 3.5.30729; SE 2.X MetaSr 1.0 IE Viewer) IE Viewer");
+                        } 
+                        //有额外已配代理服务器走代理下载
+                        else if (StaticInfos.commpanyInfo.IsCommpany == "1")
+                        {
+                            WebProxy wp = new WebProxy(StaticInfos.commpanyInfo.EntPortAddress, true);
+                            wc.Proxy = wp;
+                            wc.Headers.Add("User-Agent: Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.1; Trident/4.0; .NET4.0E; .NET4.0C; InfoPath.2; .NET CLR 2.0.50727; .NET CLR 3.0.04506.648; .NET CLR 3.5.21022; .NET CLR 3.0.4506.2152; .NET CLR 3.5.30729; SE 2.X MetaSr 1.0 IE Viewer) IE Viewer");
+                        }
+
+
+                        wc.DownloadFile(path, theLocalFilePath);
                     }
-
-
-                    wc.DownloadFile(path, theLocalFilePath);
                 }
 
                 return true;

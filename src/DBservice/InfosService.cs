@@ -38,6 +38,7 @@ namespace WinExcelIEview.DBservice
                 dbConnectionString = string.Format("data source = {0};", StaticInfos.dbRootPath);
                 SQLit.ConnectionString = dbConnectionString;
             }
+            sqliteCon.Dispose();
 
         }
 
@@ -63,6 +64,7 @@ namespace WinExcelIEview.DBservice
                 dbConnectionString = string.Format("data source = {0};", dbPath);
                 SQLit.ConnectionString = dbConnectionString;
             }
+            sqliteCon.Dispose();
 
         }
 

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace WinExcelIEview.Tests
@@ -103,6 +105,28 @@ namespace WinExcelIEview.Tests
         [Fact]
         public void DownloadGoesThroughCommpanyProxyOrEnterpriseProxy()
         {
+            // The program started with -proxy first hands the address to epProxy (built beside it).
+            string exe = Path.Combine(Application.StartupPath, "..", "..", "..", "..", "..", "src", "bin", new DirectoryInfo(Application.StartupPath).Parent.Name, "net48", "WinExcelIEview.exe");
+            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + exe + "\" -proxy 127.0.0.1:3128");
+            info.UseShellExecute = false;
+            info.RedirectStandardError = true;
+            using (Process program = Process.Start(info))
+            {
+                try
+                {
+                    // Lines of Mono's own may come first; the usage recorder's comes after the proxy's.
+                    string line;
+                    while ((line = program.StandardError.ReadLine()) != null && !line.StartsWith("epProxy:") && !line.StartsWith("AppRecordApi:"))
+                    {
+                    }
+                    Assert.Equal("epProxy: proxy 127.0.0.1:3128", line);
+                }
+                finally
+                {
+                    program.Kill();
+                }
+            }
+
             string folder = Path.Combine(Path.GetTempPath(), "WinExcelIEview-" + Guid.NewGuid().ToString("N"));
             using (FormStart start = StartTests.NewFormStart())
             using (Server proxy = new Server())
