@@ -97,9 +97,9 @@ namespace WinExcelIEview
             
         }
         /// <summary>
-        ///AppInfo.xml文件读取取
+        ///AppInfo.xml文件读取
         /// </summary>
-        public AppClass AppInfooXmlLoad()
+        public AppClass AppInfoXmlLoad()
         {
             AppClass appClass = new AppClass();
 
@@ -124,7 +124,7 @@ namespace WinExcelIEview
             this.Size = new Size(320, 75);//320*75
             InitializeComponent();
             //是否静默
-            if (isyan())
+            if (isSilence())
             {
                 this.WindowState = FormWindowState.Minimized;
             }
@@ -138,7 +138,7 @@ namespace WinExcelIEview
             //加载企业私有配置
             StaticInfos.commpanyInfo = CommpanyXmlLoad();
             //加载程序配置
-            StaticInfos.appInfo = AppInfooXmlLoad();
+            StaticInfos.appInfo = AppInfoXmlLoad();
 
             apprecord_api.setClientInfo(StaticInfos.appInfo.LibID, StaticInfos.appInfo.ProgramVersion);
 
@@ -156,7 +156,7 @@ namespace WinExcelIEview
         /// 是否静默下载
         /// </summary>
         /// <returns></returns>
-        private bool isyan()
+        private bool isSilence()
         {
             string[] str = Environment.GetCommandLineArgs();
             for (int i = 0; i < str.Length; i++)

@@ -36,18 +36,18 @@ namespace WinExcelIEview
             string[] args = Environment.GetCommandLineArgs();
             if (args.Length > 1)
             {
-                string strAgrs = "";
+                string strArgs = "";
                 for (int t = 0; t < args.Length; t++)
                 {
                     if (t > 0)
                     {
-                        strAgrs = strAgrs + args[t] + " ";
+                        strArgs = strArgs + args[t] + " ";
                     }
                 }
-                strAgrs = strAgrs.Trim();
+                strArgs = strArgs.Trim();
 
                 //"-proxy"的安装包
-                int indexPortCome = strAgrs.IndexOf("-proxy");
+                int indexPortCome = strArgs.IndexOf("-proxy");
                 // A match anywhere counts, the first argument included. The address is always taken
                 // from the last argument, wherever "-proxy" appears.
                 if (indexPortCome >= 0)
@@ -88,26 +88,26 @@ namespace WinExcelIEview
             if (arg.Contains("-silence"))
                 return;
 
-            string xmlPath1 = "";
-            int isXmlPath = arg.IndexOf("###");
-            int isWhitelist = arg.IndexOf("-whitelist");
+            string xmlPath = "";
+            int indexXmlPath = arg.IndexOf("###");
+            int indexWhitelist = arg.IndexOf("-whitelist");
 
             //浏览库时
-            if (isXmlPath > 0 && isWhitelist > 0)
+            if (indexXmlPath > 0 && indexWhitelist > 0)
             {
                 // Both branches take the text before "###", the App.xml path that
                 // SendMsgToMainForm puts first. If "###" is missing or comes first, the path stays
                 // empty and Load throws.
-                xmlPath1 = arg.Substring(0, isXmlPath);
+                xmlPath = arg.Substring(0, indexXmlPath);
             }
             //浏览单个Execl时
-            else if (isXmlPath > 0 && isWhitelist < 0)
+            else if (indexXmlPath > 0 && indexWhitelist < 0)
             {
-                xmlPath1 = arg.Substring(0, isXmlPath);
+                xmlPath = arg.Substring(0, indexXmlPath);
             }
 
             //只根据App.xml文件取得appil
-            getAppIds(xmlPath1);
+            getAppIds(xmlPath);
 
         }
         /// <summary>
@@ -117,12 +117,12 @@ namespace WinExcelIEview
         public static void getAppIds(string CurrentXmlPathApp)
         {
             //加载 CurrentXmlPathApp 指向的XML文件
-            XmlDocument doc1 = new XmlDocument();
+            XmlDocument doc = new XmlDocument();
             // A null resolver stops the loader from fetching external DTDs or entities.
-            doc1.XmlResolver = null;
-            doc1.Load(CurrentXmlPathApp);
+            doc.XmlResolver = null;
+            doc.Load(CurrentXmlPathApp);
             //找到XML中得根节点
-            XmlElement root = (XmlElement)doc1.SelectSingleNode("App");
+            XmlElement root = (XmlElement)doc.SelectSingleNode("App");
             // If the root is not "App", root is null and this throws; a missing appId attribute
             // gives "".
             strCurrentAppId = root.GetAttribute("appId");

@@ -18,7 +18,7 @@ namespace WinExcelIEview
         /// <returns>资源handle id</returns>
         public static IntPtr GetHandleId(string appId)
         {
-            int appIdInt = 0;
+            int handleIdInt = 0;
             XmlDocument doc = new XmlDocument();
             doc.Load(xmlUri);
             XmlNode root = doc.SelectSingleNode("Apps");
@@ -29,12 +29,12 @@ namespace WinExcelIEview
                 XmlElement xe = (XmlElement)xnl.Item(index);
                 if (xe.GetAttribute("appId") == appId)
                 {
-                    int.TryParse(xe.GetAttribute("handleId"),out appIdInt);
+                    int.TryParse(xe.GetAttribute("handleId"),out handleIdInt);
                     break;
                 }
             }
             doc.Save(xmlUri);
-            return (IntPtr)appIdInt;
+            return (IntPtr)handleIdInt;
         }
 
         /// <summary>
