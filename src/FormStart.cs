@@ -338,14 +338,10 @@ namespace WinExcelIEview
                                         if (DownLoadExcel(txtPath, StaticInfos.sourceRootPath, StaticInfos.sourceRootPath + serconfig.Version + ".zip"))
                                         {
                                             Web.common.CompressHelper.DepressZipFile(StaticInfos.sourceRootPath + serconfig.Version + ".zip", StaticInfos.sourceRootPath);
-                                            bool result = true;
-                                            if (result)
+                                            if (File.Exists(StaticInfos.sourceRootPath + "\\" + "fengmian.jpg"))
                                             {
-                                                if (File.Exists(StaticInfos.sourceRootPath + "\\" + "fengmian.jpg"))
-                                                {
-                                                     File.Copy(StaticInfos.sourceRootPath + "\\" + "fengmian.jpg", SourcePath + "\\Resources\\Html\\images\\fengmian.jpg", true);
-                                                     return;
-                                                }
+                                                 File.Copy(StaticInfos.sourceRootPath + "\\" + "fengmian.jpg", SourcePath + "\\Resources\\Html\\images\\fengmian.jpg", true);
+                                                 return;
                                             }
                                         }
 

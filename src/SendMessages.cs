@@ -89,7 +89,7 @@ namespace WinExcelIEview
 
             // lpData is marshalled as an ANSI string, so its size is counted with Encoding.Default
             // rather than from the string's length.
-            byte[] sarr = System.Text.Encoding.Default.GetBytes(viewerParameter.ToString());
+            byte[] sarr = System.Text.Encoding.Default.GetBytes(viewerParameter);
             int len = sarr.Length;
             COPYDATASTRUCT cds;
             // dwData carries the custom request type so the receiver can tell this copy-data
