@@ -15,12 +15,12 @@ namespace WinExcelIEview.PublicMethod
             string tmpResultA = @"[{'a':'a1','b':'b1'},{'a':'a2','b':'b2'}]";
 
 
-            JArray answordDetailListInner = (JArray)JsonConvert.DeserializeObject(tmpResultA);
+            JArray answerDetailListInner = (JArray)JsonConvert.DeserializeObject(tmpResultA);
 
             // 通过Json数组获取数据
-            var a = answordDetailListInner[1]["a"].ToString();
+            var a = answerDetailListInner[1]["a"].ToString();
             // 通过Json数组对象获取数据
-            JObject answerDetailInfoObj = (JObject)answordDetailListInner[1];
+            JObject answerDetailInfoObj = (JObject)answerDetailListInner[1];
             var b = answerDetailInfoObj["a"].ToString();
 
 
