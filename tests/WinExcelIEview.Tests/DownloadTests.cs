@@ -83,7 +83,7 @@ namespace WinExcelIEview.Tests
         [Fact]
         public void DownloadCreatesFolderKeepsExistingFileAndFailsWhereNothingListens()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "WinExcelIEview-" + Guid.NewGuid().ToString("N"), "source");
+            string folder = Path.Combine(HelperTests.TempFolder(), "source");
             string file = Path.Combine(folder, "book.xls");
             using (FormStart start = StartTests.NewFormStart())
             {
@@ -127,7 +127,7 @@ namespace WinExcelIEview.Tests
                 }
             }
 
-            string folder = Path.Combine(Path.GetTempPath(), "WinExcelIEview-" + Guid.NewGuid().ToString("N"));
+            string folder = HelperTests.TempFolder();
             using (FormStart start = StartTests.NewFormStart())
             using (Server proxy = new Server())
             {

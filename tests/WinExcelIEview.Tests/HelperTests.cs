@@ -13,7 +13,7 @@ namespace WinExcelIEview.Tests
 {
     public class HelperTests
     {
-        private static string TempFolder()
+        internal static string TempFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "WinExcelIEview-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);

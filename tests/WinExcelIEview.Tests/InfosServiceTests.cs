@@ -52,7 +52,7 @@ namespace WinExcelIEview.Tests
 
         private static string TempDb()
         {
-            return Path.Combine(Path.GetTempPath(), "WinExcelIEview-" + Guid.NewGuid().ToString("N"), "data.db");
+            return Path.Combine(HelperTests.TempFolder(), "data.db");
         }
 
         [Fact]
